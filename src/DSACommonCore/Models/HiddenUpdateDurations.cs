@@ -1,0 +1,9 @@
+namespace Intel.DSA.CommonCore.Models
+{
+    public enum HiddenUpdateDurations
+    {
+        Month,
+        Week,
+        Forever
+    }
+}

@@ -1,0 +1,8 @@
+namespace Intel.DSA.CommonCore.Models
+{
+    public enum SystemGatherNodeFilterMatch
+    {
+        Exact,
+        Contains
+    }
+}

@@ -1,0 +1,9 @@
+namespace Intel.DSA.CommonCore.Models
+{
+    public enum TelemetryEventTypes
+    {
+        None,
+        Info,
+        Exception
+    }
+}

@@ -1,0 +1,10 @@
+using DSACustomDetection.Models;
+
+namespace DSACustomDetection.Models
+{
+    public class Message
+    {
+        public Message() { }
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace Intel.DSA.CommonCore.Enums;
+
+public enum GetInstallHistoryErrorCodes
+{
+    NoError,
+    InvalidIndex,
+    InvalidSize,
+    IndexOutOfRange,
+
+    GetFailed,
+}

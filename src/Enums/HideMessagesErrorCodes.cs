@@ -1,0 +1,12 @@
+namespace Intel.DSA.CommonCore.Enums;
+
+public enum HideMessagesErrorCodes
+{
+    NoError,
+    InvalidParameter,
+    NoMatchingIdentifiers,
+    UnsupportedDuration,
+    HideError,
+
+    SetFailed,
+}

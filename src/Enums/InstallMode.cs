@@ -1,0 +1,9 @@
+namespace Intel.DSA.CommonCore.Enums;
+
+public enum InstallMode
+{
+    Default,
+    Clean,
+    Express,
+    Custom,
+}

@@ -1,0 +1,9 @@
+namespace Intel.DSA.CommonCore.Enums;
+
+public enum RegistryChangeAction
+{
+    AddKey,
+    DeleteKey,
+    SetValue,
+    DeleteValue,
+}

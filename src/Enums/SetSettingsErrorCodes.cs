@@ -1,0 +1,11 @@
+namespace Intel.DSA.CommonCore.Enums;
+
+public enum SetSettingsErrorCodes
+{
+    NoError,
+    InvalidName,
+    InvalidType,
+    NoFlag,
+
+    SetFailed,
+}

@@ -1,0 +1,3 @@
+namespace Intel.DSA.CommonCore.Enums;
+
+public enum SystemGatherNodeFilterMatch { Exact, Contains }

@@ -1,0 +1,7 @@
+namespace Intel.DSA.CommonCore.Models.Telemetry;
+
+public enum TelemetryInstallerType
+{
+    InitialInstaller = 0,
+    Uninstaller = 2
+}

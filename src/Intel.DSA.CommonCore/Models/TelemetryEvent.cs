@@ -1,0 +1,52 @@
+namespace Intel.DSA.CommonCore.Models
+{
+    /// <summary>
+    /// Enumeration for what event happened to telemetry
+    /// </summary>
+    public enum TelemetryEvent
+    {
+        AutoScanPollFailed,
+        AutoScanPollFailedMultiple,
+        AutoScanPollSuccess,
+        Download,
+        ExternalApiSuccess,
+        ExternalApiFailedRequest,
+        ExternalApiFailedRequestMultiple,
+        ExternalApiMalformedRequest,
+        HandledException,
+        Install,
+        InstallerExitCode,
+        InvalidCertificate,
+        SetSetting,
+        RestApiBadReferrer,
+        RestApiBadVersion,
+        RestApiFailedRequest,
+        RestApiFailedRequestMultiple,
+        RestApiInvalidOrigin,
+        RestApiMalformedRequest,
+        RestApiNoOrigin,
+        RestApiNoReferrer,
+        RestApiSuccess,
+        RestApiTestImage,
+        RestApiUnknownMethod,
+        ScanDevicesDriversXml,
+        ScanDevice,
+        ScanDriver,
+        ScanGetDrivers,
+        ScanGetSoftware,
+        SystemInventoryFailed,
+        TrayCheckForDrivers,
+        TrayIcip,
+        TrayError,
+        TrayExit,
+        TrayFrequentlyAskedQuestions,
+        TrayGetSupport,
+        TrayPollError,
+        TraySettings,
+        UnexpectedData,
+        UnhandledException,
+        UpdateError,
+        UpdatePoll,
+        UpdateSuccess,
+    }
+}

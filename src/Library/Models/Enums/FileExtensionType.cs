@@ -1,0 +1,19 @@
+using System.ComponentModel;
+
+namespace Intel.DSA.CommonCore.Enums
+{
+	public enum FileExtensionType
+	{
+		Unsupported,
+		[Description(".exe")]
+		Exe,
+		[Description(".zip")]
+		Zip,
+		[Description(".msi")]
+		Msi,
+		[Description(".reg")]
+		Reg,
+		[Description(".drg")]
+		Drg
+	}
+}

@@ -1,0 +1,8 @@
+using DSAClientCore.Models;
+
+namespace DSAClientCore.Interfaces;
+
+public interface IVersionDetection
+{
+    string GetVersion(DetectionType detectionType, string query);
+}

@@ -1,0 +1,9 @@
+namespace DSAClientCore.Models;
+
+public enum UpdateStatus
+{
+    NotApplicable,
+    UpToDate,
+    NeedsUpdate,
+    NeedsUpdateBlocked,
+}

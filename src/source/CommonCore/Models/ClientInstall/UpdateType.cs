@@ -1,0 +1,7 @@
+namespace DSAClientCore.Models;
+
+public enum UpdateType
+{
+    Driver,
+    Firmware,
+}
