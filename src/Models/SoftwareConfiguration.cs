@@ -1,6 +1,6 @@
-using Intel.DSA.Common.Enums;
-using Intel.DSA.Common.Helpers;
-using Intel.DSA.CommonCore.Rules.Enums;
+using Intel.DSA.CrossCommonCore.Enums;
+using Intel.DSA.CrossCommonCore.Helpers;
+using Intel.DSA.CrossCommonCore.Rules.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -70,7 +70,7 @@ namespace DSAClientCore.Models
         public List<SoftwareConfigurationComponent> Components { get; set; }
 
         [IgnoreDataMember]
-        public Intel.DSA.Common.Rules.Enums.UserLanguage Language { get; set; }
+        public Intel.DSA.CrossCommonCore.Rules.Enums.UserLanguage Language { get; set; }
 
         [IgnoreDataMember]
         public SoftwareConfigurationFile PickedFile { get; set; }
@@ -158,26 +158,26 @@ namespace DSAClientCore.Models
         [DataMember]
         public List<string> OperatingSystems { get; private set; }
 
-        public Intel.DSA.Common.Enums.FileExtensionType FileExtension
+        public Intel.DSA.CrossCommonCore.Enums.FileExtensionType FileExtension
         {
             get
             {
                 if (Name == null)
-                    return FileExtensionType.Unknown;
+                    return FileExtensionType.Unsupported;
 
                 if (Name.EndsWith(FileExtensionType.Zip.GetDescription(), StringComparison.OrdinalIgnoreCase))
-                    return Intel.DSA.Common.Enums.FileExtensionType.Zip;
+                    return Intel.DSA.CrossCommonCore.Enums.FileExtensionType.Zip;
 
                 if (Name.EndsWith(FileExtensionType.Exe.GetDescription(), StringComparison.OrdinalIgnoreCase))
-                    return Intel.DSA.Common.Enums.FileExtensionType.Exe;
+                    return Intel.DSA.CrossCommonCore.Enums.FileExtensionType.Exe;
 
                 if (Name.EndsWith(FileExtensionType.Msi.GetDescription(), StringComparison.OrdinalIgnoreCase))
-                    return Intel.DSA.Common.Enums.FileExtensionType.Msi;
+                    return Intel.DSA.CrossCommonCore.Enums.FileExtensionType.Msi;
 
                 if (Name.EndsWith(FileExtensionType.Bin.GetDescription(), StringComparison.OrdinalIgnoreCase))
-                    return Intel.DSA.Common.Enums.FileExtensionType.Bin;
+                    return Intel.DSA.CrossCommonCore.Enums.FileExtensionType.Bin;
 
-                return FileExtensionType.Unknown;
+                return FileExtensionType.Unsupported;
             }
         }
 

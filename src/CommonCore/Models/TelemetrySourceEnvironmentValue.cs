@@ -1,3 +1,5 @@
+using Intel.DSA.CommonCore.Enums;
+
 namespace Intel.DSA.CommonCore.Models
 {
     public class TelemetrySourceEnvironmentValue : BaseDetailValue

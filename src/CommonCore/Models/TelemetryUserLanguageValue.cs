@@ -1,3 +1,5 @@
+using Intel.DSA.CrossCommonCore.Rules.Enums;
+
 namespace Intel.DSA.CommonCore.Models
 {
     public class TelemetryUserLanguageValue : BaseDetailValue

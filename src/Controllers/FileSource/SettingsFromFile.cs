@@ -44,6 +44,14 @@ namespace Intel.DSA.CommonCore.Controllers.FileSource
       return ReadSetting<DateTime?>(settingName);
     }
 
+    /// <summary>
+    /// A flag is set if a setting with that name exists.
+    /// </summary>
+    public bool ReadFlag(string settingName)
+    {
+      return _settingsDictionary.ContainsKey(settingName);
+    }
+
     public void SaveIntSetting(string settingName, int value)
     {
       _settingsDictionary[settingName] = value;
@@ -62,6 +70,21 @@ namespace Intel.DSA.CommonCore.Controllers.FileSource
     public void SaveDateTimeSetting(string settingName, DateTime value)
     {
       _settingsDictionary[settingName] = value;
+    }
+
+    /// <summary>
+    /// A flag can be true or false, but false deletes the setting rather than setting it to false.
+    /// </summary>
+    public void SaveFlagSetting(string settingName, bool value)
+    {
+      if (value)
+      {
+        _settingsDictionary[settingName] = value.ToString();
+      }
+      else
+      {
+        _settingsDictionary.Remove(settingName);
+      }
     }
 
     private T ReadSetting<T>(string settingName)

@@ -1,4 +1,3 @@
-using Intel.DSA.CoreInterop.Objects.Core;
 using Microsoft.Win32;
 using System;
 using System.IO;

@@ -14,6 +14,8 @@ namespace Intel.DSA.CommonCore.Models
         [Description (".reg")]
         Reg,
         [Description (".drg")]
-        Drg
+        Drg,
+        [Description (".xml")]
+        Xml
     };
 }

@@ -1,4 +1,4 @@
-using Intel.DSA.Common.Rules.Enums;
+using Intel.DSA.CrossCommonCore.Rules.Enums;
 using System;
 using System.Globalization;
 using System.Text.Json.Serialization;
@@ -86,11 +86,10 @@ namespace DSAClientCore.Models
             string localTime = localDateTime.ToString("t", cultureInfo);     // use "t" for standard time formats, without dates
             switch (userLanguage)
             {
-                case UserLanguage.EnglishAmerica:
-                case UserLanguage.EnglishBritish:
+                case UserLanguage.En:
                     localTime = localDateTime.ToString("tt h:mm", cultureInfo);
                     break;
-                case UserLanguage.Thai:
+                case UserLanguage.Th:
                     localTime = string.Format("{0:H:mm} น", localDateTime);
                     break;
             }

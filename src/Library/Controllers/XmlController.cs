@@ -1,9 +1,9 @@
 using System;
 using System.Xml;
 
-namespace Intel.DSA.CommonCore.Controllers
+namespace Intel.DSA.CommonCore.Controllers.DownloadCenter
 {
-	public class XmlController
+	public partial class XmlController
 	{
 		public bool ReadUintValue(XmlNode xmlNode, out uint value)
 		{
@@ -20,111 +20,21 @@ namespace Intel.DSA.CommonCore.Controllers
 			return false;
 		}
 
-		public bool ReadStringValue(XmlNode xmlNode, out string value)
+		public bool ReadUintValue(XmlNode xmlNode, out uint? value)
 		{
 			value = null;
 
-			if (!string.IsNullOrWhiteSpace(xmlNode?.InnerText?.Trim()))
+			if (ReadUintValue(xmlNode, out uint newValue))
 			{
-				value = xmlNode.InnerText.Trim();
+				value = newValue;
 				return true;
 			}
 			return false;
-		}
-
-		public bool ReadBoolValue(XmlNode xmlNode, out bool value)
-		{
-			value = false;
-
-			if (xmlNode != null)
-			{
-				var intelDef = xmlNode.InnerText?.Trim();
-				if (bool.TryParse(intelDef, out bool newValue))
-				{
-					value = newValue;
-					return true;
-				}
-			}
-			return false;
-		}
-
-		public bool ReadBoolValue(XmlNode xmlNode, out bool? value)
-		{
-			value = false;
-
-			if (xmlNode != null)
-			{
-				var intelDef = xmlNode.InnerText.Trim();
-				if (intelDef == "Unknown")
-				{
-					value = null;
-					return true;
-				}
-
-				if (bool.TryParse(intelDef, out bool newValue))
-				{
-					value = newValue;
-					return true;
-				}
-			}
-			return false;
-		}
-
-		public bool ReadStringAttribute(XmlNode xmlNode, string attributeName, out string value, string defaultValue = null)
-		{
-			value = defaultValue;
-
-			if (!string.IsNullOrWhiteSpace(xmlNode?.Attributes?[attributeName]?.Value?.Trim()))
-			{
-				value = xmlNode.Attributes[attributeName].Value.Trim();
-				return true;
-			}
-			return false;
-		}
-
-		public bool ReadBoolAttribute(XmlNode xmlNode, string attributeName, out bool value)
-		{
-			value = false;
-
-			if (!string.IsNullOrWhiteSpace(xmlNode?.Attributes?[attributeName]?.Value?.Trim()))
-			{
-				if (bool.TryParse(xmlNode.Attributes[attributeName].Value.Trim(), out var intelDef))
-				{
-					value = intelDef;
-					return true;
-				}
-			}
-			return false;
-		}
-
-		public XmlNode StringValueAsXmlNode(XmlDocument document, string key, string value, bool preserveWhitespace = false)
-		{
-			XmlNode node = document.CreateElement(key);
-			if (!preserveWhitespace && string.IsNullOrWhiteSpace(value))
-			{
-				// Hard-code to empty values being null
-				value = null;
-			}
-			if (value != null)
-			{
-				node.AppendChild(document.CreateTextNode(value));
-			}
-			return node;
 		}
 
 		public XmlNode UintValueAsXmlNode(XmlDocument document, string key, uint? value)
 		{
 			return StringValueAsXmlNode(document, key, value.HasValue ? value.ToString() : null);
-		}
-
-		public XmlNode BoolValueAsXmlNode(XmlDocument document, string key, bool value)
-		{
-			return StringValueAsXmlNode(document, key, value.ToString());
-		}
-
-		public XmlNode BoolValueAsXmlNode(XmlDocument document, string key, bool? value)
-		{
-			return StringValueAsXmlNode(document, key, value?.ToString() ?? "Unknown");
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using DSAShared;
 using Intel.DSA.CommonCore.Models;
 using System;
 using System.Collections.Generic;

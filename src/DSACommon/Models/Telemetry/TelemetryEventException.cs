@@ -37,7 +37,7 @@ namespace Intel.DSA.CommonCore.Models.Telemetry
         }
 
 
-        public TelemetryEventException(TelemetryEventTypes eventType, string module, string className, bool fromIntegrationBridge, string methodName, Exception ex, string version)
+        public TelemetryEventException(Enums.TelemetryEventTypes eventType, string module, string className, bool fromIntegrationBridge, string methodName, Exception ex, string version)
             : base(version)
         {
             EventId = TelemetryEventIds.Exception;
@@ -52,18 +52,18 @@ namespace Intel.DSA.CommonCore.Models.Telemetry
             {
                 prefix = "FB:";
             }
-            else if (eventType == TelemetryEventTypes.Info)
+            else if (eventType == Enums.TelemetryEventTypes.Info)
             {
                 prefix = "SV:";
             }
 
             switch (eventType)
             {
-                case TelemetryEventTypes.Info:
+                case Enums.TelemetryEventTypes.Info:
                     prefix += "Inf:";
                     break;
 
-                case TelemetryEventTypes.Exception:
+                case Enums.TelemetryEventTypes.Exception:
                     prefix += "Err:";
                     break;
             }

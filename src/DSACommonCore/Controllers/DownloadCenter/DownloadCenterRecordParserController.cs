@@ -78,7 +78,7 @@ namespace Intel.DSA.CommonCore.Controllers.DownloadCenter
                 foreach (XmlNode file in xmlFiles)
                 {
                     var downloadCenterFile = ReadDownloadCenterFileFromXml(file, record.RecordId, messageList);
-                    if (!(downloadCenterFile is null) && (downloadCenterFile.FileExtension != FileExtensionType.Undefined) && (downloadCenterFile.FileType == Models.DownloadCenterTypes.FileType.Download))
+                    if (!(downloadCenterFile is null) && (downloadCenterFile.FileExtension != FileExtensionType.Unsupported) && (downloadCenterFile.FileType == Models.DownloadCenterTypes.FileType.Download))
                     {
                         record.Files.Add(downloadCenterFile);
                     }
@@ -151,7 +151,7 @@ namespace Intel.DSA.CommonCore.Controllers.DownloadCenter
                     }
                     else
                     {
-                        if (os == Models.DownloadCenterTypes.OperatingSystem.Undefined)
+                        if (os == Models.DownloadCenterTypes.OperatingSystem.Unknown)
                         {
                             messageList.Add($"{recordId}: {Warnings.FileOsIdWarning}: {file.Name}");
                         }

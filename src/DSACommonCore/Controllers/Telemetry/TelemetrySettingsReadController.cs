@@ -1,4 +1,3 @@
-using Serilog.Events;
 using System;
 using Intel.DSA.CommonCore.Interfaces;
 using Microsoft.Win32;

@@ -34,28 +34,28 @@ namespace DSAServiceCore.Models
             get
             {
                 if (Name == null)
-                    return FileExtensionType.Unknown;
+                    return FileExtensionType.Unsupported;
 
-                if (Name.EndsWith(FileExtensionType.exe.GetDescription(), StringComparison.OrdinalIgnoreCase))
+                if (Name.EndsWith(FileExtensionType.Exe.GetDescription(), StringComparison.OrdinalIgnoreCase))
                 {
-                    return FileExtensionType.exe;
+                    return FileExtensionType.Exe;
                 }
 
-                else if (Name.EndsWith(FileExtensionType.msi.GetDescription(), StringComparison.OrdinalIgnoreCase))
+                else if (Name.EndsWith(FileExtensionType.Msi.GetDescription(), StringComparison.OrdinalIgnoreCase))
                 {
-                    return FileExtensionType.msi;
+                    return FileExtensionType.Msi;
                 }
-                else if (Name.EndsWith(FileExtensionType.bin.GetDescription(), StringComparison.OrdinalIgnoreCase))
+                else if (Name.EndsWith(FileExtensionType.Bin.GetDescription(), StringComparison.OrdinalIgnoreCase))
                 {
-                    return FileExtensionType.bin;
-                }
-
-                else if (Name.EndsWith(FileExtensionType.inf.GetDescription(), StringComparison.OrdinalIgnoreCase))
-                {
-                    return FileExtensionType.inf;
+                    return FileExtensionType.Bin;
                 }
 
-                return FileExtensionType.Unknown;
+                else if (Name.EndsWith(FileExtensionType.Inf.GetDescription(), StringComparison.OrdinalIgnoreCase))
+                {
+                    return FileExtensionType.Inf;
+                }
+
+                return FileExtensionType.Unsupported;
             }
         }
 

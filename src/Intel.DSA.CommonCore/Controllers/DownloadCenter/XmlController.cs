@@ -1,12 +1,12 @@
-using Intel.DSA.CommonCore.Models.DownloadCenterTypes;
-using Intel.DSA.CommonCore.Models.ManifestTypes;
+using static Intel.DSA.CommonCore.Models.DownloadCenterTypes;
+using static Intel.DSA.CommonCore.Models.ManifestTypes;
 using System;
 using System.Xml;
 using OperatingSystem = Intel.DSA.CommonCore.Models.DownloadCenterTypes.OperatingSystem;
 
 namespace Intel.DSA.CommonCore.Controllers.DownloadCenter
 {
-    public class XmlController
+    public partial class XmlController
     {
         public bool ReadIntValue(
             XmlNode xmlNode,
@@ -42,6 +42,16 @@ namespace Intel.DSA.CommonCore.Controllers.DownloadCenter
                 }
             }
             return false;
+        }
+
+        public bool ReadLongValue(
+            XmlNode xmlNode,
+            out long value
+            )
+        {
+            bool read = ReadLongValue(xmlNode, out long? nullableValue);
+            value = nullableValue ?? 0;
+            return read;
         }
 
         public bool ReadLongValue(

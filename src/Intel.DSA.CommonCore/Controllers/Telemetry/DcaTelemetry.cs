@@ -91,7 +91,7 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
                 // ignored
             }
 
-            Kernel32Wrapper.Wow64RevertWow64FsRedirection(ref ptr);
+            Kernel32Wrapper.Wow64RevertWow64FsRedirection(ptr);
         }
     }
 }

@@ -1,9 +1,3 @@
-using Intel.DSA.ControlCore.Controllers;
-using Intel.DSA.ControlCore.Domain;
-using Intel.DSA.ControlCore.Utils;
-using Serilog;
-using Serilog.Context;
-using Serilog.Events;
 using System;
 using System.IO.Compression;
 

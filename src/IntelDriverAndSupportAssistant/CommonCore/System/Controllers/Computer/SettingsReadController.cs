@@ -152,7 +152,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
             Logging = Global.Logging;
             IFileSystem fsController = new FileSystemController();
             FileSystemSafety = new FileSystemSafetyController(fsController);
-            BuildKind = new BuildKindController();
+            BuildKind = Common.BuildKind;
 
             string commonApplicationDataFolderPath = fsController.GetCommonApplicationDataFolder();
 

@@ -1,3 +1,4 @@
+using Intel.DSA.CrossCommonCore.Rules.Enums;
 using System;
 using System.Collections.Generic;
 

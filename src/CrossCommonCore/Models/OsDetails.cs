@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 
-namespace DSAShared
+namespace Intel.DSA.CrossCommonCore.Models
 {
     [DataContract]
     public class OsDetails

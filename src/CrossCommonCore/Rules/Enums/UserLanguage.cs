@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Intel.DSA.CommonCore.Rules.Enums
+namespace Intel.DSA.CrossCommonCore.Rules.Enums
 {
 	/// <summary>
 	/// Language Used by User
@@ -11,6 +11,10 @@ namespace Intel.DSA.CommonCore.Rules.Enums
 	/// </remarks>
 	public enum UserLanguage
 	{
+		/// <summary>
+		/// No language: the caller decides
+		/// </summary>
+		NOTHING = -3,
 		[Description("Igpay Atinlay")]
 		Pig = -2,
 		[Description("English")]

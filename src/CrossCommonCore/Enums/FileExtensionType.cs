@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Intel.DSA.CommonCore.Enums
+namespace Intel.DSA.CrossCommonCore.Enums
 {
 	public enum FileExtensionType
 	{
@@ -14,6 +14,12 @@ namespace Intel.DSA.CommonCore.Enums
 		[Description(".reg")]
 		Reg,
 		[Description(".drg")]
-		Drg
+		Drg,
+		[Description(".bin")]
+		Bin,
+		[Description(".inf")]
+		Inf,
+		Installer,
+		Recipe
 	}
 }

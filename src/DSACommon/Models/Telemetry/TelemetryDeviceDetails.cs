@@ -1,0 +1,6 @@
+namespace Intel.DSA.CommonCore.Models.Telemetry
+{
+    public class TelemetryDeviceDetails
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Intel.DSA.CommonCore.Interfaces
+{
+    public interface IBuildKind
+    {
+        bool IsProdBuild();
+        bool IsDevBuild();
+        bool IsBetaBuild();
+    }
+}

@@ -1,0 +1,6 @@
+namespace Intel.DSA.CommonCore.Interfaces
+{
+    public interface ILocalization
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Intel.DSA.CommonCore.Interfaces
+{
+    public interface ITime
+    {
+        DateTime UtcNow { get; }
+        void SetDateTime(DateTime utcNow);
+    }
+}
