@@ -89,7 +89,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
                         return processId;
                     }
                     // check hash of downloaded file, and only install if they match
-                    if (fileHash.Equals(installDetail.FileHash, StringComparison.OrdinalIgnoreCase))
+                    if (fileHash.Equals(installDetail.FileHashSha1, StringComparison.OrdinalIgnoreCase))
                     {
                         // install get file extension to determine if zip archive
                         try
