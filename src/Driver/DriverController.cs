@@ -1,5 +1,5 @@
 using Intel.DSA.CommonCore.Interfaces;
-using DSAServiceCore.Models;
+using DSAClientCore.Models;
 using System;
 using System.IO;
 using System.Text.RegularExpressions;

@@ -1,5 +1,5 @@
 using DSAClientCore.Interfaces;
-using DSAClientCore.Models;
+using DSAServiceCore.Models;
 using Intel.DSA.CommonCore.Interfaces;
 using System.Linq;
 

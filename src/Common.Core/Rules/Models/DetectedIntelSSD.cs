@@ -31,6 +31,7 @@ namespace Intel.DSA.CommonCore.Rules.Models
         public DetectedIntelSsd(DetectedSsd detectedSsd)
         {
             DeviceName = detectedSsd.DeviceName;
+            DeviceNameDisplay = detectedSsd.DeviceNameDisplay;
             InstalledFirmwareVersion = detectedSsd.InstalledFirmwareVersion;
             DevicePath = detectedSsd.DevicePath;
             SerialNumber = detectedSsd.SerialNumber;

@@ -9,7 +9,7 @@ namespace Intel.DSA.CommonCore.Rules.Models
         public bool HasMatchingSystemInventoryDevice { get; set; }
         public bool IsBlocked { get; set; }
 
-        public DeviceDriverConfigurationPair(Device device, SoftwareConfiguration driverConfiguration, SoftwareConfigurationComponent matchedComponent, Driver mostRecentNonMicrosoftDriver)
+        public DeviceDriverConfigurationPair(Device device, DSAServiceCore.Models.SoftwareConfiguration driverConfiguration, DSAServiceCore.Models.SoftwareConfigurationComponent matchedComponent, Driver mostRecentNonMicrosoftDriver)
             : base(driverConfiguration, matchedComponent)
         {
             Device = device;

@@ -321,6 +321,6 @@ public class SoftwareConfigurationHelper
     {
         if (componentHardwareId == null) throw new ArgumentNullException(nameof(componentHardwareId));
 
-        return componentHardwareId.Replace("*", ".*").Replace("?", ".");
+        return Regex.Escape(componentHardwareId).Replace(@"\*", ".*").Replace(@"\?", ".");
     }
 }

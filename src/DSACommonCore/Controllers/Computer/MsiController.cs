@@ -1,3 +1,5 @@
+using DSAClientCore.Interfaces;
+using DSAServiceCore.Models;
 using Intel.DSA.CommonCore.Helpers;
 using Intel.DSA.CommonCore.Interfaces;
 using Microsoft.Win32;
@@ -7,13 +9,27 @@ using System.Text;
 
 namespace Intel.DSA.CommonCore.Controllers.Computer
 {
-    public class MsiController
+    public class MsiController : IVersionDetection
     {
         private readonly ILogging _logging;
 
         public MsiController(ILogging logging)
         {
             _logging = logging;
+        }
+
+        /// <summary>
+        /// The installed version of the program whose MSI product code is the query (Guid detection), read through Global.Registry.
+        /// </summary>
+        /// <returns>The version, or null when the program is not installed or the detection is not by Guid</returns>
+        public string GetVersion(DetectionType detectionType, string query)
+        {
+            if (detectionType != DetectionType.Guid || !Guid.TryParse(query, out Guid productCode))
+            {
+                return null;
+            }
+
+            return GetVersionFromProductCode(productCode, Global.Registry);
         }
 
         public string GetVersionFromProductCode(Guid productCode, IRegistry registry)

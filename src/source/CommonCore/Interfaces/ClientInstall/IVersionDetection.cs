@@ -1,4 +1,4 @@
-using DSAClientCore.Models;
+using DSAServiceCore.Models;
 
 namespace DSAClientCore.Interfaces;
 
