@@ -1,9 +1,12 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using Intel.DSA.CommonCore.Controllers.Computer;
 using Intel.DSA.CommonCore.Controllers.FileSource;
 using Intel.DSA.CommonCore.Enums;
 using Intel.DSA.CommonCore.Helpers;
+using Intel.DSA.CrossCommonCore.Rules.Enums;
 using Microsoft.Win32;
 using Xunit;
 
@@ -52,6 +55,17 @@ namespace Intel.DSA.CommonCore.Tests
 
             Assert.Equal(LanguageSetting.SystemDefault, new SettingsReadController().GetLanguageSetting());
             Assert.Contains("7 is not a valid LanguageSetting setting", File.ReadAllText(Path.Combine(_folder, "test.log")));
+
+            var uiCulture = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("pt-BR");
+            try
+            {
+                Assert.Equal(UserLanguage.PtBr, new SettingsReadController().GetSystemDefaultLanguage());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = uiCulture;
+            }
         }
 
         [Fact]
