@@ -76,15 +76,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
 
         public bool DirectoryHasValidHandle(string path)
         {
-            try
-            {
-                Directory.EnumerateFileSystemEntries(path).Any();
-                return true;
-            }
-            catch
-            {
-                return false;
-            }
+            return HasReadAccess(path, out _);
         }
 
         /// <summary>
