@@ -28,8 +28,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
             }
 
             string language = culture.TwoLetterISOLanguageName;
-            if (language.Length == 2 && Enum.TryParse(char.ToUpperInvariant(language[0]) + language.Substring(1), out UserLanguage userLanguage)
-                && userLanguage != UserLanguage.PtBr && userLanguage != UserLanguage.ZhCn && userLanguage != UserLanguage.ZhTw)
+            if (language.Length == 2 && Enum.TryParse(char.ToUpperInvariant(language[0]) + language.Substring(1), out UserLanguage userLanguage))
             {
                 return userLanguage;
             }
