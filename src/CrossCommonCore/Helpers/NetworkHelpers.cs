@@ -38,11 +38,16 @@ namespace Intel.DSA.CrossCommonCore.Helpers
                 return statusCode == (int)HttpStatusCode.ProxyAuthenticationRequired;
             }
 
-            return ex.InnerException is WebException webException
-                   && (webException.Status == WebExceptionStatus.ProxyNameResolutionFailure
+            if (ex.InnerException is WebException webException)
+            {
+                return webException.Status == WebExceptionStatus.ProxyNameResolutionFailure
                        || webException.Status == WebExceptionStatus.ConnectFailure
                        || webException.Status == WebExceptionStatus.SecureChannelFailure
-                       || webException.Status == WebExceptionStatus.ConnectionClosed);
+                       || webException.Status == WebExceptionStatus.ConnectionClosed;
+            }
+
+            return ex.InnerException is SocketException socketException
+                   && socketException.SocketErrorCode == SocketError.ConnectionRefused;
         }
 
         public static void AddStatusCode(HttpRequestException ex, int statusCode)
