@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml;
 using MaskController = Intel.DSA.CommonCore.Controllers.MaskController;
 using Intel.DSA.CommonCore.Controllers.DownloadCenter;
@@ -56,6 +58,24 @@ namespace Intel.DSA.CommonCore.Tests
             Assert.Contains("30381: Record Line: {0}, RecordId: {1} has Hyphen(s) or Quote(s) in Extended Details field.  Extended Details contains: {2}", messages);
             Assert.Contains(messages, m => m.StartsWith("30382: Invalid Hash value") && m.EndsWith(": wifi.exe"));
             Assert.IsType<HashBlankOrNullException>(Assert.Single(telemetry.Exceptions));
+        }
+
+        [Fact]
+        public void DateWrittenInUsFormatReadsBackUnderADayFirstCulture()
+        {
+            var xml = new XmlController();
+            var node = xml.DateTimeValueAsXmlNode(new XmlDocument(), "ReleaseDate", new DateTime(2024, 3, 5));
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                Assert.True(xml.ReadDateTimeValue(node, out DateTime? date));
+                Assert.Equal(new DateTime(2024, 3, 5), date);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -57,6 +57,10 @@ namespace Intel.DSA.CommonCore.Tests
         public void InstallationIdIsGeneratedStoredAndReplacedWhenInvalid()
         {
             var controller = new InstallationTelemetryController(_logging);
+            _registry.DeleteValue(RegistryHive.LocalMachine, SoftwareKey, "InstallationId");
+            string first = Guid.NewGuid().ToString("D");
+            Assert.True(controller.SetInstallationId(first));
+            Assert.Equal(first, controller.GetInstallationId());
             _registry.CreateKeyIfNotExist(RegistryHive.LocalMachine, SoftwareKey);
             _registry.SetStringValue(RegistryHive.LocalMachine, SoftwareKey, "InstallationId", "not-a-guid");
 

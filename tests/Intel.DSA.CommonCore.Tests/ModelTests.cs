@@ -20,13 +20,16 @@ namespace Intel.DSA.CommonCore.Tests
                 ManufacturerName = "Intel",
                 AutoStartAvailableUpdateIds = new List<int> { 3, 5 },
                 AvailableUpdates = new List<AvailableUpdate> { new AvailableUpdate { Id = 3, Name = "Wi-Fi", ShowLaunchMessage = true } },
+                IntelSoftware = new List<IntelSoftware> { new IntelSoftware { Name = "Intel Arc Control" } },
             };
+            results.IntelSoftware[0].UpdateIds.Add(3);
 
             var copy = ScanResults.FromJson(results.ToString().Replace("\"ManufacturerName\"", "\"manufacturername\""));
 
             Assert.Equal("Intel", copy.ManufacturerName);
             Assert.Equal(new[] { 3, 5 }, copy.AutoStartAvailableUpdateIds);
             Assert.True(Assert.Single(copy.AvailableUpdates).ShowLaunchMessage);
+            Assert.Equal(new[] { 3 }, Assert.Single(copy.IntelSoftware).UpdateIds);
             Assert.Null(ScanResults.FromJson(" "));
         }
 

@@ -36,13 +36,16 @@ namespace Intel.DSA.CommonCore.Tests
 
             Assert.Equal("10.29.0.5152", wmi.GetDriverProperty(@"PCI\VEN_8086&DEV_A0C8\3&11583659&0&FB", WmiDriverProperty.DriverVersion));
             Assert.Equal("", wmi.GetDriverProperty(@"PCI\VEN_1234&DEV_0000\0", WmiDriverProperty.DriverVersion));
+            Assert.Equal("10.29.0.5152", new WmiSearchController().GetDriverProperty(@"PCI\VEN_8086&DEV_A0C8\3&11583659&0&FB", WmiDriverProperty.DriverVersion));
         }
 
         [Fact]
         public void SearchClassWithInstanceFilterKeepsMatchingInstances()
         {
-            var exact = new WmiSearchController(_logging).SearchClassWithInstanceFilter(WmiSearchController.DEFAULT_NAMESPACE, "Win32_PnPSignedDriver", "DriverProviderName", "microsoft", SystemGatherNodeFilterMatch.Exact);
+            var wmi = new WmiSearchController(_logging);
+            var exact = wmi.SearchClassWithInstanceFilter(WmiSearchController.DEFAULT_NAMESPACE, "Win32_PnPSignedDriver", "DriverProviderName", "microsoft", SystemGatherNodeFilterMatch.Exact);
             Assert.Single(exact.Instances);
+            Assert.Equal(2, wmi.SearchClass("Win32_PnPSignedDriver").Instances.Count);
 
             var contains = new WmiSearchController(_logging).SearchClassWithInstanceFilter(WmiSearchController.DEFAULT_NAMESPACE, "Win32_PnPSignedDriver", "DriverProviderName", "intel", SystemGatherNodeFilterMatch.Contains);
             var instance = Assert.Single(contains.Instances).Value;

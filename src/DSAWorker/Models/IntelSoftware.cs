@@ -16,7 +16,7 @@ namespace DSAClientCore.Models
         /// <summary>
         /// Each element corresponds to an update ID tied to this product
         /// </summary>
-        public List<int> UpdateIds { get; }
+        public List<int> UpdateIds { get; set; }
 
         /// <summary>
         /// Whether this product applies to this platform

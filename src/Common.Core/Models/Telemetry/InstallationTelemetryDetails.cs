@@ -36,7 +36,7 @@ namespace Intel.DSA.CommonCore.Models.Telemetry
                 {
                     commandLineArgs.Append($"{TelemetryCommandLineArg.DsaRequestInitiator}={RequestInitiator.Value} ");
                 }
-                foreach (var callingProcessIdFilter in CallingProcessIdFilters)
+                foreach (var callingProcessIdFilter in CallingProcessIdFilters ?? new List<int>())
                 {
                     commandLineArgs.Append($" callingProcessId={callingProcessIdFilter}");
                 }

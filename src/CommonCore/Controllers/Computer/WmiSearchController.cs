@@ -39,7 +39,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
             _logging = logging;
         }
 
-        public WmiSearchController()
+        public WmiSearchController() : this(Global.Logging)
         {
         }
 
@@ -119,7 +119,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
 
         public WmiClass SearchClassWithInstanceFilter(string namespaceName, string className, string filterProperty, string filterValue, SystemGatherNodeFilterMatch filterMatch)
         {
-            var wmiClass = SearchClass(namespaceName, className);
+            var wmiClass = new WmiClass(SearchNamespace(namespaceName), className, _logging);
 
             if (!string.IsNullOrWhiteSpace(filterProperty) && !string.IsNullOrWhiteSpace(filterValue))
             {
@@ -198,9 +198,10 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
                 TraceMethodStart($"namespaceName: {namespaceName}, queryString: {queryString}, instanceNameProperty: {instanceNameProperty ?? "null"}");
             }
             List<WmiInstance> results = null;
-            if (_queries.ContainsKey(queryString))
+            string queryKey = namespaceName + ":" + queryString;
+            if (_queries.ContainsKey(queryKey))
             {
-                results = _queries[queryString];
+                results = _queries[queryKey];
             }
             else
             {
@@ -210,7 +211,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
                     ObjectQuery query = new ObjectQuery(queryString);
                     using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(wmiNamespace.ManagementScope, query))
                     {
-                        ManagementObjectCollection managementObjects = searcher.Get();
+                        using ManagementObjectCollection managementObjects = searcher.Get();
                         if (managementObjects.Count > 0)
                         {
                             results = new List<WmiInstance>();
@@ -224,9 +225,9 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
                             }
                             try
                             {
-                                if (!_queries.ContainsKey(queryString))
+                                if (!_queries.ContainsKey(queryKey))
                                 {
-                                    _queries.Add(queryString, results);
+                                    _queries.Add(queryKey, results);
                                 }
                             }
                             catch (Exception ex)

@@ -45,7 +45,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
 
             try
             {
-                var process = new Process
+                using var process = new Process
                 {
                     StartInfo =
                     {
@@ -81,7 +81,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
 
             try
             {
-                var process = new Process
+                using var process = new Process
                 {
                     StartInfo =
                     {
@@ -425,7 +425,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
 
             try
             {
-                var process = new Process
+                using var process = new Process
                 {
                     StartInfo =
                     {

@@ -265,14 +265,24 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
 
             try
             {
-                if (string.Compare(GetInstallationId(), installationId, StringComparison.OrdinalIgnoreCase) == 0)
+                string currentInstallationId;
+                try
+                {
+                    currentInstallationId = GetInstallationId();
+                }
+                catch
+                {
+                    // No valid installation id is stored yet
+                    currentInstallationId = null;
+                }
+
+                if (string.Compare(currentInstallationId, installationId, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     ret = true;
                 }
                 else
                 {
-                    SetInstallationIdInternal(installationId);
-                    ret = true;
+                    ret = SetInstallationIdInternal(installationId);
                 }
 
             }
@@ -392,7 +402,8 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
         /// Sets the installation id internally
         /// </summary>
         /// <param name="installationId">Installation id to set</param>
-        private void SetInstallationIdInternal(string installationId)
+        /// <returns>TRUE if the installation id was written</returns>
+        private bool SetInstallationIdInternal(string installationId)
         {
             try
             {
@@ -403,10 +414,12 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
 
                 _registryController.CreateKeyIfNotExist(RegistryHive.LocalMachine, SOFTWARE_KEY);
                 _registryController.SetStringValue(RegistryHive.LocalMachine, SOFTWARE_KEY, INSTALLATION_ID_VALUE_NAME, installationId);
+                return true;
             }
             catch (Exception ex)
             {
                 _logging.TraceError("Failed to set installation ID in registry", ex, GetType(), "SetInstallationIdInternal");
+                return false;
             }
         }
 

@@ -96,7 +96,7 @@ namespace Intel.DSA.CommonCore.Controllers.DownloadCenter
             {
                 try
                 {
-                    value = DateTime.Parse(xmlNode.InnerText.Trim());
+                    value = DateTime.Parse(xmlNode.InnerText.Trim(), new System.Globalization.CultureInfo("en-US"));
                     return true;
                 }
                 catch { }

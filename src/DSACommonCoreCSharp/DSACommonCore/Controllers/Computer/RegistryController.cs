@@ -191,9 +191,10 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
 
             using (RegistryKey localMachine = RegistryKey.OpenBaseKey(hive, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32))
             {
-                if (localMachine.OpenSubKey(registrySubKey) == null)
+                using RegistryKey existingKey = localMachine.OpenSubKey(registrySubKey);
+                if (existingKey == null)
                 {
-                    localMachine.CreateSubKey(registrySubKey);
+                    localMachine.CreateSubKey(registrySubKey)?.Dispose();
                 }
             };
         }

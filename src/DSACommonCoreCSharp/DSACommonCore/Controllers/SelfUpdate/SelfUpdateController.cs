@@ -285,10 +285,15 @@ namespace Intel.DSA.CommonCore.Controllers.SelfUpdate
             List<Process> childrenProcesses = new List<Process>();
             try
             {
-                ManagementObjectSearcher queryObj = new ManagementObjectSearcher($"Select * From Win32_Process Where ParentProcessID={processId}");
-                foreach (ManagementObject item in queryObj.Get())
+                using ManagementObjectSearcher queryObj = new ManagementObjectSearcher($"Select * From Win32_Process Where ParentProcessID={processId}");
+                using ManagementObjectCollection items = queryObj.Get();
+                foreach (ManagementObject item in items)
                 {
-                    childrenProcesses.Add(Process.GetProcessById(Convert.ToInt32(item["ProcessID"])));
+                    try
+                    {
+                        childrenProcesses.Add(Process.GetProcessById(Convert.ToInt32(item["ProcessID"])));
+                    }
+                    catch (ArgumentException) { } // the child has exited since the query
                 }
             }
             catch { }

@@ -303,12 +303,16 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
                 return;
             }
 
-            if (!this._sessions.ContainsKey(sessionId))
+            TelemetrySession session;
+            lock (this._sessionIdGenerationLock)
             {
-                return;
-            }
+                if (!this._sessions.TryGetValue(sessionId, out session))
+                {
+                    return;
+                }
 
-            TelemetrySession session = this._sessions[sessionId];
+                this._sessions.Remove(sessionId);
+            }
 
             try
             {
@@ -316,11 +320,6 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
             }
             catch
             {
-            }
-
-            lock (this._sessionIdGenerationLock)
-            {
-                this._sessions.Remove(sessionId);
             }
         }
 
@@ -365,12 +364,14 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
                 return false;
             }
 
-            if (!this._sessions.ContainsKey(sessionId))
+            TelemetrySession session;
+            lock (this._sessionIdGenerationLock)
             {
-                return false;
+                if (!this._sessions.TryGetValue(sessionId, out session))
+                {
+                    return false;
+                }
             }
-
-            TelemetrySession session = this._sessions[sessionId];
 
             try
             {
@@ -398,12 +399,14 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
                 return false;
             }
 
-            if (!this._sessions.ContainsKey(sessionId))
+            TelemetrySession session;
+            lock (this._sessionIdGenerationLock)
             {
-                return false;
+                if (!this._sessions.TryGetValue(sessionId, out session))
+                {
+                    return false;
+                }
             }
-
-            TelemetrySession session = this._sessions[sessionId];
 
             try
             {
@@ -703,7 +706,10 @@ namespace Intel.DSA.CommonCore.Controllers.Telemetry
 
             foreach (KeyValuePair<string, string> commonDetail in this._commonEventDetails)
             {
-                eventDetails.Add(commonDetail.Key, commonDetail.Value);
+                if (!eventDetails.ContainsKey(commonDetail.Key))
+                {
+                    eventDetails.Add(commonDetail.Key, commonDetail.Value);
+                }
             }
         }
 

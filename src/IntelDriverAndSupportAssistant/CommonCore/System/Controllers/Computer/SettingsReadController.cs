@@ -630,7 +630,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
             try
             {
                 string value = SettingsSourceController.ReadStringSetting(DOWNLOADS_DIRECTORY_SETTING_NAME);
-                if (value == null)
+                if (string.IsNullOrEmpty(value))
                 {
                     return (defaultSetting);
                 }
@@ -658,7 +658,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
             try
             {
                 string value = SettingsSourceController.ReadStringSetting(DOWNLOADS_DIRECTORY_SETTING_NAME);
-                if (value == null)
+                if (string.IsNullOrEmpty(value))
                 {
                     return (defaultSetting);
                 }

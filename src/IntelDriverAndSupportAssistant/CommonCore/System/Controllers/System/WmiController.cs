@@ -39,7 +39,7 @@ namespace Intel.DSA.CommonCore.Controllers.Computer
             SelectQuery = new SelectQuery(className);
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(Namespace.ManagementScope, SelectQuery))
             {
-                ManagementObjectCollection items = searcher.Get();
+                using ManagementObjectCollection items = searcher.Get();
                 foreach (ManagementBaseObject entry in items)
                 {
                     if (entry is ManagementObject item)
